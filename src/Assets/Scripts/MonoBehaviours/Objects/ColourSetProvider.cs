@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace drameRix
+{
+    public class ColourSetProvider : MonoBehaviour
+    {
+        public ColourSet set;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+namespace drameRix
+{
+    public class ITransformProviderLookAtConfig : InjectionUtility, ITransformProvider
+    {
+        LookAtManager manager;
+        public int priority = 0;
+        public float smoothTime;
+        TransformProviderLens lens;
+
+        private void OnDisable()
+        {
+            if (lens != null)
+            {
+                Destroy(lens);
+            }
+        }
+
+        private void OnEnable()
+        {
+            if (manager == null)
+            {
+                manager = InjectLookAtManager();
+            }
+
+            lens = (TransformProviderLens)manager.gameObject.AddComponent(typeof(TransformProviderLens));
+            lens.Init(priority, this, smoothTime);
+        }
+
+        public Transform GetTransform()
+        {
+            return transform;
+        }
+
+        public Vector3 Offset
+        {
+            get
+            {
+                return Vector3.zero;
+            }
+        }
+    }
+}

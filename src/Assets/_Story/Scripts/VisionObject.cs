@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class VisionObject : MonoBehaviour {
+
+	public SelectionChoiceData[] myData;
+
+}

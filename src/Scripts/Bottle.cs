@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Bottle : MonoBehaviour {
+
+	public GameObject liquidPrefab;
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DrinkSpot : MonoBehaviour {
+
+	public bool occupied;
+    public CurvySpline pathToTable;
+
+}
