@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Door : MonoBehaviour
+public class Door : drameRix.Operation
 {
     float timer;
     public float timerLength = 7f;
@@ -23,6 +23,11 @@ public class Door : MonoBehaviour
                 anim.SetBool("Open", doorIsOpen);
             }
         }
+    }
+
+    public override void Activate()
+    {
+        addToTimer();
     }
 
     public void addToTimer()

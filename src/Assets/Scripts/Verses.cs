@@ -968,7 +968,7 @@ public static class VerseData {
             possible = possible && alliterationMatch;
         }
 
-        if (mod.wordType != WordType.DONTCARE)
+        if (mod.wordType != WordType.ANY)
         {
             if (cur.wordType != mod.wordType)
             {

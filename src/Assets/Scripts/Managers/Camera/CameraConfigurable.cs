@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace drameRix
+{
+    [System.Serializable]
+    public class CameraConfigurable
+    {
+        public Transform locationalInfo;
+        public float speed;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace drameRix
+{
+    public interface InteractionInterface
+    {
+        void Interact(RaycastHit hit);
+    }
+}

@@ -1,0 +1,5 @@
+public class MovementLens : Lens
+{
+    public bool canMove;
+    public bool canLook;
+}

@@ -1,0 +1,7 @@
+namespace drameRix
+{
+    public interface BooleanHookInterface
+    {
+        bool QueryHook();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace drameRix
+{
+    [System.Serializable]
+    public class ColourSet
+    {
+        public Color[] colours;
+    }
+}

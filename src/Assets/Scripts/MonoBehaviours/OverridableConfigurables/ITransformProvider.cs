@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace drameRix
+{
+    public interface ITransformProvider
+    {
+        Transform GetTransform();
+        Vector3 Offset { get; }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Liquid : MonoBehaviour {
+
+	public DrinkType myType;
+	public float amount;
+}

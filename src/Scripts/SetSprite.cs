@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SetSprite : MonoBehaviour {
+
+	public Sprite[] sprites;
+
+	public void gen (int i) {
+		GetComponent<SpriteRenderer> ().sprite = sprites [i];
+	}
+}

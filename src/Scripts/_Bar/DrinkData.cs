@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+[System.Serializable]
+public class DrinkData {
+
+	public List<DrinkPercent> fills = new List<DrinkPercent> ();
+}

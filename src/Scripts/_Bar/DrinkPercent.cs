@@ -1,0 +1,6 @@
+[System.Serializable]
+public class DrinkPercent {
+
+	public DrinkType drinkType;
+	public float fillPercent;
+}
