@@ -45,7 +45,7 @@ public class RapBattle : MonoBehaviour {
 			}
 			else
 			{
-				current.turnOffSpeakers();
+				foreach (RapGod god in myGods) god.turnOffSpeakers();
 				isActive = false;
 				complete = true;
 				beatz.setPost();
