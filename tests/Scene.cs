@@ -31,6 +31,6 @@ public abstract class Scene : IDisposable
 
     protected static void Run(float seconds, float step = 1f / 30f)
     {
-        for (float t = 0; t < seconds; t += step) Engine.Step(step);
+        for (int frames = (int)System.Math.Round(seconds / step); frames > 0; frames--) Engine.Step(step);
     }
 }
