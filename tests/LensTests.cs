@@ -16,16 +16,6 @@ public class LensTests : Scene
         }).GetComponent<T>();
     }
 
-    static void Near(Vector3 expected, Vector3 actual)
-    {
-        Assert.InRange((expected - actual).magnitude, 0f, 0.01f);
-    }
-
-    static void Near(Color expected, Color actual)
-    {
-        Near(new Vector3(expected.r, expected.g, expected.b), new Vector3(actual.r, actual.g, actual.b));
-    }
-
     [Fact]
     public void TheCameraGoesToItsHighestConfig()
     {

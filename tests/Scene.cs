@@ -29,6 +29,16 @@ public abstract class Scene : IDisposable
         return go;
     }
 
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.InRange((expected - actual).magnitude, 0f, 0.01f);
+    }
+
+    protected static void Near(Color expected, Color actual)
+    {
+        Near(new Vector3(expected.r, expected.g, expected.b), new Vector3(actual.r, actual.g, actual.b));
+    }
+
     protected static void Run(float seconds, float step = 1f / 30f)
     {
         for (int frames = (int)System.Math.Round(seconds / step); frames > 0; frames--) Engine.Step(step);

@@ -41,7 +41,7 @@ public class ShaderLightingManagerCollector : MonoBehaviour, IShaderLightingMana
 
     public void Refresh()
     {
-        foreach(ShaderLightingManager manager in managers)
+        foreach(ShaderLightingManager manager in managers.ToArray())
         {
             manager.Refresh();
         }

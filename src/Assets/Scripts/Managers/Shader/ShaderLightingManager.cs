@@ -124,7 +124,7 @@ public class ShaderLightingManager : drameRix.InjectionUtility, IShaderLightingM
     }
 
 
-    public Color ColourSmoothDamp(Color to, Color from, ref Color velocity, float smoothTime, bool isMin)
+    public Color ColourSmoothDamp(Color from, Color to, ref Color velocity, float smoothTime, bool isMin)
     {
         float retR = Mathf.SmoothDamp(from.r, to.r, ref velocity.r, smoothTime);
         float retG = Mathf.SmoothDamp(from.g, to.g, ref velocity.g, smoothTime);
