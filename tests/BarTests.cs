@@ -109,7 +109,6 @@ public class BarTests : Scene
     }
 
     TrayManager tray;
-    Drink[] tops;
 
     void BuildTray()
     {
