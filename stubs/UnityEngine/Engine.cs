@@ -87,7 +87,14 @@ namespace UnityEngine
                 c.awoken = true;
                 Call(c, "Awake");
             }
-            if (!(c is Behaviour) || ((Behaviour)c).enabled) Call(c, "OnEnable");
+            if (IsEnabled(c)) Call(c, "OnEnable");
+        }
+
+        // Only a Behaviour can be switched off; other components count as enabled.
+        internal static bool IsEnabled(Component c)
+        {
+            Behaviour behaviour = c as Behaviour;
+            return behaviour == null || behaviour.enabled;
         }
 
         internal static void Call(Component target, string name, object argument = null)
@@ -139,7 +146,7 @@ namespace UnityEngine
 
         static void Retire(Component c)
         {
-            if (c.awoken && c.gameObject.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled)) Call(c, "OnDisable");
+            if (c.awoken && c.gameObject.activeInHierarchy && IsEnabled(c)) Call(c, "OnDisable");
             if (c.awoken) Call(c, "OnDestroy");
             c.destroyed = true;
             components.Remove(c);

@@ -92,7 +92,7 @@ namespace UnityEngine
                 foreach (Component c in tree[i].components.ToArray())
                 {
                     if (value) Engine.Activate(c);
-                    else if (c.awoken && (!(c is Behaviour) || ((Behaviour)c).enabled)) Engine.Call(c, "OnDisable");
+                    else if (c.awoken && Engine.IsEnabled(c)) Engine.Call(c, "OnDisable");
                 }
             }
         }
