@@ -211,6 +211,19 @@ public class MechanismTests : Scene
         lens.MaxLight = Color.white;
         second.Refresh();
         Near(Color.white, material.GetColor("_MaxLight"));
+
+        // A lens asked for before its manager's Start.
+        ShaderLightingManager early = Make("Early", go =>
+        {
+            go.AddComponent<MeshRenderer>().materials = new[] { new Material() };
+            go.AddComponent<ShaderLightingManager>();
+        }, second.transform).GetComponent<ShaderLightingManager>();
+        ShaderLightingLens earlyLens = early.RequestLens(1);
+        earlyLens.LightLocation = light;
+        Engine.Step(0.1f);
+        earlyLens.Steps = 8;
+        earlyLens.FlagAsModified();
+        Assert.Equal(8, early.GetComponent<Renderer>().material.GetInt("_Steps"));
     }
 
     [Fact]

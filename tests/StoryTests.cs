@@ -186,8 +186,10 @@ public class StoryTests : Scene
         Play(6f);
         Assert.Equal(answers, floated);
 
+        vision.visionSpawners[0].prefabs[0].GetComponent<VisionObject>().myData = new[] { new SelectionChoiceData { displayName = "omen" } };
         ToSelection();
         Assert.True(selection.queryIsInSelectionMode());
+        Assert.Equal(new[] { "omen", "omen" }, vision.myData.Select(d => d.displayName));
     }
 
     [Fact]

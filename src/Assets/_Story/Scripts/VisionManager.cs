@@ -58,7 +58,7 @@ public class VisionManager : MonoBehaviour {
 	void aquireData (){
 		myData = new List<SelectionChoiceData> ();
 		foreach (VisionReciever reciever in visionSpawners) {
-			VisionObject temp = reciever.transform.GetChild (0).GetComponent<VisionObject>();
+			VisionObject temp = reciever.transform.GetChild (reciever.transform.childCount - 1).GetComponent<VisionObject>();
 			foreach(SelectionChoiceData data in temp.myData) {
 				myData.Add(data);
 			}

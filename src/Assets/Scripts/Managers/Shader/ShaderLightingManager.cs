@@ -136,7 +136,7 @@ public class ShaderLightingManager : drameRix.InjectionUtility, IShaderLightingM
 
     public ShaderLightingLens RequestLens(int priority)
     {
-        if (lenses == null) lenses = new LensCollection<ShaderLightingLens>();
+        if (lenses == null) { lenses = new LensCollection<ShaderLightingLens>(); lenses.OnChange += Lenses_OnChange; }
         return lenses.RequestLens(priority);
     }
 
