@@ -9,11 +9,7 @@ namespace drameRix
         private void Update()
         {
             // Follow the lens with the highest priority.
-            TransformProviderLens returnLens = null;
-            foreach (TransformProviderLens lens in gameObject.GetComponents<TransformProviderLens>())
-            {
-                if (returnLens == null || lens.Priority > returnLens.Priority) returnLens = lens;
-            }
+            TransformProviderLens returnLens = TransformProviderLens.Highest(gameObject);
             if (returnLens != null)
             {
                 transform.position = Vector3.SmoothDamp(transform.position, returnLens.Target, ref moveVelocity, returnLens.SmoothTime);

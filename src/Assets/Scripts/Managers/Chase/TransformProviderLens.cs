@@ -15,6 +15,17 @@ namespace drameRix
             SmoothTime = smoothTime;
         }
 
+        // The lens with the highest priority on a manager's object, or null.
+        public static TransformProviderLens Highest(GameObject manager)
+        {
+            TransformProviderLens returnLens = null;
+            foreach (TransformProviderLens lens in manager.GetComponents<TransformProviderLens>())
+            {
+                if (returnLens == null || lens.Priority > returnLens.Priority) returnLens = lens;
+            }
+            return returnLens;
+        }
+
         public Vector3 Target
         {
             get { return Provider.GetTransform().position + Provider.Offset; }

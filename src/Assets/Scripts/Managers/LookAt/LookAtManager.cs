@@ -11,11 +11,7 @@ namespace drameRix
         private void Update()
         {
             // Turn toward the lens with the highest priority.
-            TransformProviderLens returnLens = null;
-            foreach (TransformProviderLens lens in gameObject.GetComponents<TransformProviderLens>())
-            {
-                if (returnLens == null || lens.Priority > returnLens.Priority) returnLens = lens;
-            }
+            TransformProviderLens returnLens = TransformProviderLens.Highest(gameObject);
             if (returnLens != null && returnLens.Target != transform.position)
             {
                 Vector3 to = Quaternion.LookRotation(returnLens.Target - transform.position).eulerAngles;
