@@ -58,7 +58,7 @@ public class LensTests : Scene
     {
         GameObject player = new GameObject("FPSController");
         FirstPersonController controller = player.AddComponent<FirstPersonController>();
-        Config<DragConfig>(c => { c.priority = 1; c.gravityModifier = 1; c.drag = 0.1f; });
+        DragConfig first = Config<DragConfig>(c => { c.priority = 1; c.gravityModifier = 1; c.drag = 0.1f; });
         DragConfig second = Config<DragConfig>(c => { c.priority = 1; c.gravityModifier = 0.5f; c.drag = 2f; c.doubleJumpEnabled = true; });
         DragConfig top = Config<DragConfig>(c => { c.priority = 5; c.gravityModifier = 3f; c.drag = 4f; });
         player.AddComponent<DragManager>();
@@ -69,6 +69,10 @@ public class LensTests : Scene
         Engine.Step(0.1f);
         Assert.Equal(new object[] { 0.5f, 2f, true }, new object[] { controller.Gravity, controller.Drag, controller.DoubleJump });
         second.enabled = false;
+        Engine.Step(0.1f);
+        Engine.Step(0.1f);
+        Assert.Equal(0.1f, controller.Drag);
+        first.enabled = false;
         Engine.Step(0.1f);
         Engine.Step(0.1f);
         Assert.Equal(0.1f, controller.Drag);

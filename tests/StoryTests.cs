@@ -171,9 +171,12 @@ public class StoryTests : Scene
                 Assert.Equal("key" + (i + 1), bubbles[i].keyImage.sprite.name);
                 Assert.Equal(bubbles[i].getOptionName(), bubbles[i].nameMesh.text);
             }
-            answers.Add(bubbles[pick == 1 ? 1 : 0].getAnswer());
+            int target = pick == 0 ? bubbles.FindIndex(b => b.getAnswer() != bubbles[0].getAnswer()) : pick == 1 ? 1 : 0;
+            answers.Add(bubbles[target].getAnswer());
             if (pick == 0)
             {
+                // The cursor goes straight from the first bubble onto another with a different answer before the click ends.
+                selection.cam.position = new Vector3(target * 2, 0, 0);
                 Input.SetMouseButton(0, true);
                 Engine.Step(Frame);
                 Input.SetMouseButton(0, false);

@@ -129,7 +129,7 @@ public static class VerseData {
         var _noun2 = evaluateWordMod(new WordMod(1, WordType.NOUN));
         var _noun3 = evaluateWordMod(new WordMod(WordType.NOUN, rhymingGroup));
         var _noun4 = evaluateWordMod(new WordMod(WordType.NOUN, rhymingGroup));
-        var _adjNoun = evaluateWordMod(new WordMod(WordType.NOUN, rhymingGroup));
+        var _adjNoun = evaluateWordMod(new WordMod(getAllAlleterationPossibilitiesFor(WordType.ADJECTIVE), WordType.NOUN, rhymingGroup));
         var _verb = evaluateWordMod(new WordMod(WordType.VERB, rhymingGroup));
 
         var _adj = evaluateWordMod(new WordMod(new List<string> { _adjNoun.Substring(0, 1) }, WordType.ADJECTIVE));
@@ -163,7 +163,7 @@ public static class VerseData {
             return lines;
         }
 
-        var _noun = evaluateWordMod(new WordMod(WordType.NOUN, rhymingGroup));
+        var _noun = evaluateWordMod(new WordMod(getAllAlleterationPossibilitiesFor(WordType.ADJECTIVE), WordType.NOUN, rhymingGroup));
         var _noun2 = evaluateWordMod(new WordMod(WordType.NOUN, rhymingGroup));
         var _adj = evaluateWordMod(new WordMod(WordType.ADJECTIVE, rhymingGroup, 2)); 
         var _adj2 = evaluateWordMod(new WordMod(WordType.ADJECTIVE, rhymingGroup, 1));

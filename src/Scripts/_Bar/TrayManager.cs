@@ -120,7 +120,7 @@ public class TrayManager : MonoBehaviour {
             }
         }
 
-		if (trayObj.localEulerAngles.y != (360 / maxDrinks) * currentTrayIndex) {
+		if (trayObj.localEulerAngles.y != (360f - (360f / maxDrinks) * currentTrayIndex) % 360f) {
 			Vector3 oldEuler = trayObj.localEulerAngles;
 			Vector3 newEuler = new Vector3 (0f, 360f - (360f / maxDrinks) * currentTrayIndex, 0f);
 			if (Mathf.Abs (oldEuler.y - newEuler.y) > 180f) {

@@ -138,13 +138,12 @@ public class GameController : MonoBehaviour {
 
 	public void doneVision(List<SelectionChoiceData> choices){
 		choiceQueue = new Queue<SelectionChoiceData> ();
-		choices.Sort (delegate(SelectionChoiceData x, SelectionChoiceData y) {
-			if (Random.value < 0.5f){
-				return -1;
-			} else {
-				return 1;
-			}
-		});
+		for (int i = choices.Count - 1; i > 0; i--) {
+			int j = Random.Range (0, i + 1);
+			SelectionChoiceData swap = choices[i];
+			choices[i] = choices[j];
+			choices[j] = swap;
+		}
 		foreach(SelectionChoiceData data in choices){
 			choiceQueue.Enqueue(data);
 		}

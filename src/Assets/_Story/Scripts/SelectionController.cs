@@ -51,7 +51,8 @@ public class SelectionController : MonoBehaviour {
 			RaycastHit hit;
 			Ray ray = cam.GetComponent<Camera> ().ScreenPointToRay (Input.mousePosition);
 			if (Physics.Raycast (ray, out hit, distanceToRaycast, selectionLayerMask)) {
-				if(lastLookedAtBubble == null || hit.collider.gameObject == lastLookedAtBubble.gameObject){
+				if(lastLookedAtBubble == null || hit.collider.gameObject != lastLookedAtBubble.gameObject){
+					if(lastLookedAtBubble != null) lastLookedAtBubble.setBeingLookedAt(false);
 					lastLookedAtBubble = hit.collider.GetComponent<SelectionBubble>();
 					lastLookedAtBubble.setBeingLookedAt(true);
 				}

@@ -24,6 +24,7 @@ namespace drameRix
                     returnLens = lens;
                 }
             }
+            if (returnLens == null) return;
             controller.SetGravity(returnLens.GravityModifier);
             controller.SetDrag(returnLens.Drag);
             controller.SetDoubleJump(returnLens.DoubleJumpEnabled);

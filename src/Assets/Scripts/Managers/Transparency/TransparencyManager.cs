@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 namespace drameRix
@@ -9,7 +10,7 @@ namespace drameRix
 
         private void Start()
         {
-            velocities = new float[renderers.Length];
+            velocities = new float[renderers.Sum(r => r.materials.Length)];
         }
 
         private void Update()
@@ -31,11 +32,12 @@ namespace drameRix
 
             if(returnLens != null)
             {
+                int slot = 0;
                 for(int rendererIndex = 0; rendererIndex<renderers.Length; rendererIndex++)
                 {
                     foreach (Material mat in renderers[rendererIndex].materials)
                     {
-                        mat.SetFloat("_Opacity", Mathf.SmoothDamp(mat.GetFloat("_Opacity"), returnLens.Alpha, ref velocities[rendererIndex], returnLens.Smoothdamp));
+                        mat.SetFloat("_Opacity", Mathf.SmoothDamp(mat.GetFloat("_Opacity"), returnLens.Alpha, ref velocities[slot++], returnLens.Smoothdamp));
                     }
                 }
             }
