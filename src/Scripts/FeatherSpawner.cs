@@ -27,7 +27,7 @@ public class FeatherSpawner : MonoBehaviour {
         if (percentDistance > 0 && prefabs.Length > 0) {
             for (int i = 0; i < 100 / percentDistance; i++) {
                 if (spline != null) {
-                    float percent = ((float)i) * 1f * ((float)percentDistance / 100f);
+                    float percent = i * (percentDistance / 100f);
                     if (percent >= percentStartAt && percent <= percentEndAt) {
                         GameObject z = GameObject.Instantiate(prefabs[Random.Range(0, prefabs.Length)]);
                         spline.Refresh(true, true, false);

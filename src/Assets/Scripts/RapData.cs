@@ -32,7 +32,7 @@ public static class RapData {
 
 	static RapData()
 	{
-		RhymingGroups = new List<List<WordData>>(new List<List<WordData>>() {
+		RhymingGroups = new List<List<WordData>>() {
 
 			//moon
 			new List<WordData>() { 
@@ -429,7 +429,7 @@ public static class RapData {
 			//lost
 			new List<WordData>() { 
 				new WordData("lost", WordType.ADJECTIVE, 1)}
-		});
+		};
 	}
 }
 
